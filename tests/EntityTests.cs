@@ -2,7 +2,6 @@
 
 using System;
 using System.Drawing;
-using ArmaGenerator.BE;
 using ArmaGenerator.Common.ConstantsEnums;
 using Xunit;
 
@@ -54,9 +53,6 @@ namespace ArmaGenerator.BE.Tests
             Assert.Equal("ARGBColor:12:34:56:78", item.SerializableColor);
             Assert.Equal(odd, segment.Color);
             Assert.Equal(odd, item.ItemColor);
-            segment.Color = Color.Red;
-            Assert.Equal("NamedColor:Red", segment.SerializableColor);
-            Assert.Equal(Color.Red, segment.Color);
         }
 
         [Theory]

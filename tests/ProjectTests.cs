@@ -6,7 +6,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using ArmaGenerator.BE;
 using ArmaGenerator.Common.ConstantsEnums;
 using Xunit;
 
