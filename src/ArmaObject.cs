@@ -201,8 +201,11 @@ namespace ArmaGenerator.BE
         /// <returns>A Color object.</returns>
         private static Color DeserializeColor(string color)
         {
-            // Part 0 must name a ColorFormat member, matched case-insensitively. Enum.Parse throws
-            // otherwise, and a missing part throws IndexOutOfRange.
+            // An unset (empty) colour gives Color.Empty. Otherwise part 0 must name a ColorFormat
+            // member, matched case-insensitively. Enum.Parse throws otherwise, and a missing part
+            // throws IndexOutOfRange.
+            if (string.IsNullOrEmpty(color))
+                return Color.Empty;
             string[] s1 = color.Split(':');
             ColorFormat format =
                 (ColorFormat) Enum.Parse(typeof (ColorFormat), s1[0], true);

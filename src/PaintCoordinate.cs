@@ -117,8 +117,10 @@ namespace ArmaGenerator.BE
         /// <returns>A Color object.</returns>
         public Color DeserializeColor(string color)
         {
-            // Part 0 must name a ColorFormat member, matched case-insensitively, or Enum.Parse
-            // throws.
+            // An unset (empty) colour gives Color.Empty. Otherwise part 0 must name a ColorFormat
+            // member, matched case-insensitively, or Enum.Parse throws.
+            if (string.IsNullOrEmpty(color))
+                return Color.Empty;
             string[] s1 = color.Split(':');
             ColorFormat format =
                 (ColorFormat) Enum.Parse(typeof (ColorFormat), s1[0], true);

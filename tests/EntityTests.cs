@@ -53,6 +53,8 @@ namespace ArmaGenerator.BE.Tests
             Assert.Equal("ARGBColor:12:34:56:78", item.SerializableColor);
             Assert.Equal(odd, segment.Color);
             Assert.Equal(odd, item.ItemColor);
+            Assert.Equal(Color.Empty, new PaintCoordinate(Guid.NewGuid()).Color);
+            Assert.Equal(Color.Empty, new ArmaObject().ItemColor);
         }
 
         [Theory]
