@@ -63,7 +63,7 @@ namespace ArmaGenerator.BE
         {
             int result = 1; //greater
 
-            if ((int) other.ItemCategory > (int) itemCategory)
+            if (other.ItemCategory > itemCategory)
             {
                 result = -1; //lower
             }
@@ -93,8 +93,7 @@ namespace ArmaGenerator.BE
         /// </summary>
         public object Clone()
         {
-            var objMemberwiseClone = MemberwiseClone() as ArmaObject;
-            return objMemberwiseClone;
+            return MemberwiseClone();
         }
 
         #endregion ICloneable
