@@ -205,22 +205,22 @@ namespace ArmaGenerator.BE
             // throws IndexOutOfRange.
             if (string.IsNullOrEmpty(color))
                 return Color.Empty;
-            string[] s1 = color.Split(':');
+            string[] parts = color.Split(':');
             ColorFormat format =
-                (ColorFormat) Enum.Parse(typeof (ColorFormat), s1[0], true);
+                (ColorFormat) Enum.Parse(typeof (ColorFormat), parts[0], true);
 
             switch (format)
             {
                 case ColorFormat.NamedColor:
-                    return Color.FromName(s1[1]);
+                    return Color.FromName(parts[1]);
 
                 case ColorFormat.ARGBColor:
                     // Each part must fit 0-255, or byte.Parse throws. For example,
                     // "ARGBColor:255:42:54:84" gives alpha 255, red 42, green 54, blue 84.
-                    byte a = byte.Parse(s1[1]);
-                    byte r = byte.Parse(s1[2]);
-                    byte g = byte.Parse(s1[3]);
-                    byte b = byte.Parse(s1[4]);
+                    byte a = byte.Parse(parts[1]);
+                    byte r = byte.Parse(parts[2]);
+                    byte g = byte.Parse(parts[3]);
+                    byte b = byte.Parse(parts[4]);
                     return Color.FromArgb(a, r, g, b);
 
                 default:
